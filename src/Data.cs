@@ -280,6 +280,7 @@ public class Data : MonoBehaviour
     {
         try
         {
+            GooglePlayGameSet();
             dataFile = Application.persistentDataPath;
             dataFile = dataFile.Substring(0, dataFile.LastIndexOf('/'));
             screenShotFile = dataFile + Path.DirectorySeparatorChar + "ScreenShot.png";

@@ -103,7 +103,7 @@ public class FishObject : MonoBehaviour {
         return MovieRewardCoin_Value;
     }
 
-    public bool LevelFishInsert(int level, Vector3 position, Quaternion rotation, bool appearParticle, bool gameDataLoad) {
+    public bool LevelFishInsert(int level, Vector3 position, Quaternion rotation, bool appearParticle = true, bool gameDataLoad = false) {
         position.x = Random.Range(0f, 900f);
         if(LevelFishPrefab_List.Count <= level) { return false; }
 
