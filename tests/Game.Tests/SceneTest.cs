@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,7 +12,7 @@ public abstract class SceneTest : IDisposable
     protected readonly string DataDir = Directory.CreateTempSubdirectory("garden").FullName;
     protected MainScene Scene;
 
-    protected MainScene Load(UnityEngine.SystemLanguage language = UnityEngine.SystemLanguage.English, bool offline = false)
+    protected MainScene Load(SystemLanguage language = SystemLanguage.English, bool offline = false)
     {
         Scene = MainScene.Load(DataDir, language, offline, 7);
         Scene.Play(0f);
@@ -34,6 +36,26 @@ public abstract class SceneTest : IDisposable
             Console.SetOut(console);
         }
         return output.ToString();
+    }
+
+    // The example's "fish" lines as level, screen x, screen y and the marks.
+    protected string[][] Fish()
+    {
+        return Run("fish").Split('\n').Select(l => l.Trim().Split(' ')).Where(f => f[0] == "fish").ToArray();
+    }
+
+    // Taps a free butterfly of the level that stands apart from the others on the screen.
+    protected string Tap(int level)
+    {
+        string[][] all = Fish();
+        Func<string[], string[], int> apart = (f, g) => Math.Abs(int.Parse(f[2]) - int.Parse(g[2])) + Math.Abs(int.Parse(f[3]) - int.Parse(g[3]));
+        string[] fish = all.First(f => f[1] == level.ToString() && f.Length == 4 && all.All(g => g == f || apart(f, g) > 150));
+        return Run("tap " + fish[2] + " " + fish[3]);
+    }
+
+    protected static int Active(System.Collections.Generic.List<GameObject> objects)
+    {
+        return objects.Count(o => o.activeSelf);
     }
 
     public void Dispose()
