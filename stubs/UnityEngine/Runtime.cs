@@ -16,7 +16,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
         public static float smoothDeltaTime { get; internal set; }
     }
 
@@ -59,14 +58,6 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             Console.WriteLine("url: " + url);
-        }
-    }
-
-    public static class Debug
-    {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
         }
     }
 

@@ -175,7 +175,6 @@ namespace UnityEngine.Purchasing
     {
         internal readonly List<Product> list = new List<Product>();
 
-        public Product[] all => list.ToArray();
         public Product WithID(string id) => list.FirstOrDefault(p => p.definition.id == id);
     }
 
