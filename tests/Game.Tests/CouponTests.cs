@@ -61,10 +61,7 @@ public class CouponTests : SceneTest, IClassFixture<CouponServerFixture>
     public void ACoinCouponGivesItsCoinsOnce()
     {
         Load();
-        foreach (FishMove fish in Scene.Get<FishObject>().LevelFishMove_List)
-        {
-            fish.fishCoinCreateLeftTime = 1000f;
-        }
+        StopButterflyCoins();
         Assert.Equal("완 료", Spend("12345678"));
         Assert.False(Scene.Get<Coupon_Menu>().ActiveStateGet());
         Run("wait 1.3");

@@ -166,10 +166,7 @@ public class GardenTests : SceneTest
         Load(offline: true);
         Run("wait 60.1");
         Assert.True(Scene.Get<LuckyItem>().gameObject.activeSelf);
-        foreach (FishMove fish in Garden.LevelFishMove_List)
-        {
-            fish.fishCoinCreateLeftTime = 1000f;
-        }
+        StopButterflyCoins();
         long coins = Data.fishCoin;
         for (int i = 0; i < 3; i++)
         {

@@ -8,10 +8,7 @@ public class MenuTests : SceneTest
     public void TheRewardMenuCoinOfferPlaysAnAdAndGivesTheRewardCoins()
     {
         Load();
-        foreach (FishMove fish in Scene.Get<FishObject>().LevelFishMove_List)
-        {
-            fish.fishCoinCreateLeftTime = 1000f;
-        }
+        StopButterflyCoins();
         long coins = Data.fishCoin;
         Run("call Reward_Menu.Reward_SetActive true");
         Assert.True(Scene.Get<Reward_Menu>().CoinRewardPanel.activeInHierarchy);

@@ -53,6 +53,15 @@ public abstract class SceneTest : IDisposable
         return Run("tap " + fish[2] + " " + fish[3]);
     }
 
+    // Keeps the butterflies from earning coins, so that a test sees only the coins it gives.
+    protected void StopButterflyCoins()
+    {
+        foreach (FishMove fish in Scene.Get<FishObject>().LevelFishMove_List)
+        {
+            fish.fishCoinCreateLeftTime = 1000f;
+        }
+    }
+
     protected static int Active(System.Collections.Generic.List<GameObject> objects)
     {
         return objects.Count(o => o.activeSelf);
