@@ -38,6 +38,7 @@ public class FishShop_Menu : MonoBehaviour {
                 fishShopItem.CoinText.text = fishShopItem.CoinValue.ToString();
             } else {
                 fishShopItem.CoinImg.sprite = UI_Control.Gem5Img;
+                fishShopItem.CoinValue = Mathf.RoundToInt(fishShopItem.CoinValue / 10000f) * 10000;
                 fishShopItem.CoinText.text = (fishShopItem.CoinValue / 10000).ToString();
             }
 

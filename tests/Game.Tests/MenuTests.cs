@@ -154,5 +154,9 @@ public class MenuTests : SceneTest
         Run("wait 3");
         Assert.Equal("4", shop.FishShopItem_List[0].CountText.text);
         Assert.Equal("1", shop.FishShopItem_List[1].CountText.text);
+        Data.fishLevel = 30;
+        Data.fishCoin = 100000;
+        Run("click FishShop_Menu.FishShopItem_List[30].UpBtn");
+        Assert.Equal(100000 - int.Parse(shop.FishShopItem_List[30].CoinText.text) * 10000, Data.fishCoin);
     }
 }
