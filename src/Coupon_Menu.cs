@@ -43,9 +43,9 @@ public class Coupon_Menu : MonoBehaviour
             Stream stream = wrquest.GetRequestStream();
             stream.Write(bytes, 0, bytes.Length);
             stream.Close();
-            HttpWebResponse response = (HttpWebResponse)wrquest.GetResponse();
-            Stream data_stream = response.GetResponseStream();
-            StreamReader streamReader = new StreamReader(data_stream, Encoding.UTF8);
+            using HttpWebResponse response = (HttpWebResponse)wrquest.GetResponse();
+            using Stream data_stream = response.GetResponseStream();
+            using StreamReader streamReader = new StreamReader(data_stream, Encoding.UTF8);
             string responseData = streamReader.ReadToEnd();
             int responseInt = 2000;
             if (int.TryParse(responseData, out responseInt)
@@ -79,9 +79,14 @@ public class Coupon_Menu : MonoBehaviour
                 StatusText.text = "사용할 수 없는 쿠폰 번호입니다.";
             }
         }
+        catch (WebException e)
+        {
+            using HttpWebResponse errorResponse = e.Response as HttpWebResponse;
+            StatusText.text = errorResponse != null && errorResponse.StatusCode == HttpStatusCode.NotFound ? "사용할 수 없는 쿠폰 번호입니다." : "서버에 연결할 수 없습니다.";
+        }
         catch
         {
-            StatusText.text = "사용할 수 없는 쿠폰 번호입니다.";
+            StatusText.text = "서버에 연결할 수 없습니다.";
         }
 
     }
