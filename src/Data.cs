@@ -56,7 +56,6 @@ public class Data : MonoBehaviour
 
     public static string GooglePlayURL = "https://play.google.com/store/apps/details?id=calraren.raising.butterflies";
     public static string GooglePlayMarketURL = "market://details?id=calraren.raising.butterflies";
-    static Action<bool> ew;
 
     [SerializeField]
     public class JsonDataClass

@@ -93,7 +93,7 @@ public class FishObject : MonoBehaviour {
 
     public float MovieRewardCoin_Value_Get(bool FromView) {
         MovieRewardCoin_Level = Data.eggToFishLevel_Down + (int)((Data.eggToFishLevel_Up - Data.eggToFishLevel_Down)/2f);
-        MovieRewardCoin_Value = (float)FishEachCoinValue_List[MovieRewardCoin_Level] * (float)Data.fishcountLimit * (60f / Data.fishCoinCreateTime);
+        MovieRewardCoin_Value = (float)FishEachCoinValue_List[MovieRewardCoin_Level] * Data.fishcountLimit * (60f / Data.fishCoinCreateTime);
 
         if(FromView) {MovieRewardCoin_Value *= 4.5f;}
         else {MovieRewardCoin_Value *= 4f;}
@@ -263,7 +263,7 @@ public class FishObject : MonoBehaviour {
 
     void Start() {
         FishCountTxt.text = Data.fishCountNow.ToString() + " / " + Data.fishcountLimit.ToString();
-        FishCountProgress.fillAmount = (float)Data.fishCountNow / (float)Data.fishcountLimit;
+        FishCountProgress.fillAmount = (float)Data.fishCountNow / Data.fishcountLimit;
         FishCoinUI_Set();
     }
 
@@ -279,10 +279,9 @@ public class FishObject : MonoBehaviour {
         for(int a = 0; a < FishCoinBubble_List.Count; a++) {
             if(!FishCoinBubble_List[a].activeSelf) {
                 FishCoinBubble_List[a].transform.position = FishCoinBubblePosition;
-                TextMesh FCB_BubbleValueText = FishCoinBubbleClass_List[a].ValueText;
                 string FCB_BubbleValueString = ("+" + FishCoinValue.ToString());
                 FishCoinBubbleClass_List[a].ValueBackText.text = FCB_BubbleValueString;
-                FCB_BubbleValueText.text = FCB_BubbleValueString;
+                FishCoinBubbleClass_List[a].ValueText.text = FCB_BubbleValueString;
                 FishCoinBubble_List[a].SetActive(true);
                 return;
             }
@@ -290,10 +289,9 @@ public class FishObject : MonoBehaviour {
 
         FishCoinBubbleInstantiate = Instantiate(FishCoinBubblePrefab, FishCoinBubblePosition, Quaternion.Euler(0, 0, 0));
         FishCoinBubbleClass = FishCoinBubbleInstantiate.GetComponent<FishCoinBubble>();
-        TextMesh FCB_BubbleValueText_01 = FishCoinBubbleClass.ValueText;
         string FCB_BubbleValueString_01 = ("+" + FishCoinValue.ToString());
         FishCoinBubbleClass.ValueBackText.text = FCB_BubbleValueString_01; 
-        FCB_BubbleValueText_01.text = FCB_BubbleValueString_01;
+        FishCoinBubbleClass.ValueText.text = FCB_BubbleValueString_01;
         FishCoinBubble_List.Add(FishCoinBubbleInstantiate);
         FishCoinBubbleClass_List.Add(FishCoinBubbleClass);
     }
@@ -374,7 +372,7 @@ public class FishObject : MonoBehaviour {
         for(int a = 0; a < FishEggList.Count; a++) { if(FishEggList[a].activeSelf) { FishCount++; } }
         Data.fishCountNow = FishCount;
         FishCountTxt.text = Data.fishCountNow.ToString() + " / " + Data.fishcountLimit.ToString();
-        FishCountProgress.fillAmount = (float)Data.fishCountNow / (float)Data.fishcountLimit;
+        FishCountProgress.fillAmount = (float)Data.fishCountNow / Data.fishcountLimit;
 
         if(Data.fishLevel < 3 && Data.fishCountNow < Data.fishcountLimit) {
             if(!CreateEggPushImg.activeSelf) { CreateEggPushImg.SetActive(true); }
@@ -424,7 +422,7 @@ public class FishObject : MonoBehaviour {
             Data.OneAuto_Left_Count = 1;
         }
 
-        OneAutoFrontImg.fillAmount = (float)Data.OneAuto_Left_Count / 10f;
+        OneAutoFrontImg.fillAmount = Data.OneAuto_Left_Count / 10f;
         if(Data.OneAuto_Count == 0) { OneAuto_Text.text = string.Empty; }
         else { OneAuto_Text.text = Data.OneAuto_Count.ToString(); }
     }

@@ -24,7 +24,7 @@ public class FishShop_Menu : MonoBehaviour {
 
     public void FirstSetting() {
         for(int i = 0; i < FishObject.LevelFishPrefab_List.Count; i++) {
-            gameObjectTemp = Instantiate(FishShopItem_Frefab, vectorZero, rotationZero) as GameObject;
+            gameObjectTemp = Instantiate(FishShopItem_Frefab, vectorZero, rotationZero);
             fishShopItem = gameObjectTemp.GetComponent<FishShopItem>();
             gameObjectTemp.transform.parent = FishShopContentPanel.transform;
             gameObjectTemp.transform.localPosition = vectorZero;

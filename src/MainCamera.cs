@@ -61,7 +61,7 @@ public class MainCamera : MonoBehaviour
         {
             int dpiRate = Mathf.RoundToInt(Screen.dpi / 160);
             AdSmartBannerHeight_pixel = 50 * dpiRate;
-            AdSmartBannerHeight_rate = (float)AdSmartBannerHeight_pixel / (float)Screen.height;
+            AdSmartBannerHeight_rate = (float)AdSmartBannerHeight_pixel / Screen.height;
         }
     }
 
@@ -85,13 +85,6 @@ public class MainCamera : MonoBehaviour
         viewHeight = viewUp - viewDown;
         viewWidth = viewRight - viewLeft;
 
-        int x = Screen.width;
-        int y = Screen.height;
-        float z = Screen.dpi;
-        x++;
-        y++;
-        z++;
-        
         viewUnit_H = viewHeight / 10f;
         viewUnit_W = viewWidth / 10f;
 
@@ -140,8 +133,6 @@ public class MainCamera : MonoBehaviour
     #region TestScreenShot
     IEnumerator TestScreenShot()
     {
-        Vector2 pictureImageSize = Vector2.zero;
-
        string NewFile = Data.saveImgFilePath + System.IO.Path.DirectorySeparatorChar + System.DateTime.Now.ToString("yyMMdd_HHmmss") + ".png";
         yield return new WaitForEndOfFrame();
 

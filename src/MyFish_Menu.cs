@@ -56,7 +56,7 @@ public class MyFish_Menu : MonoBehaviour {
 		int SetCounter=FishCount/3;
 		int Counter=0;
 		for(int i=0; i<=SetCounter; i++){
-			gameObjectTemp = Instantiate(MyFish_3Item_Panel_Frefab, vectorZero, rotationZero) as GameObject;
+			gameObjectTemp = Instantiate(MyFish_3Item_Panel_Frefab, vectorZero, rotationZero);
 			MyFish_3Item = gameObjectTemp.GetComponent<MyFish_3Item>();
 			gameObjectTemp.transform.parent = MyFishContentPanel.transform;
 			gameObjectTemp.transform.localPosition = vectorZero;
@@ -100,7 +100,7 @@ public class MyFish_Menu : MonoBehaviour {
 			int onClickIndex = i;
 			MyFish_Button_List[i].GetComponent<Button>().onClick.AddListener(() => FishSetAndActive(onClickIndex) );
 
-			gameObjectFish = Instantiate(FishObject.LevelFishPrefab_List[i], positionFish, rotationFish) as GameObject;
+			gameObjectFish = Instantiate(FishObject.LevelFishPrefab_List[i], positionFish, rotationFish);
 			Destroy (gameObjectFish.GetComponent<FishMove>());
 			boxCollider = gameObjectFish.GetComponent<BoxCollider>();
 			scaleFact=0.85f/boxCollider.size.z;
@@ -121,7 +121,7 @@ public class MyFish_Menu : MonoBehaviour {
 
 
 		#region Case 71 & 72
-		gameObjectTemp = Instantiate(MyFish_Item_71_72_Panel_Frefab, vectorZero, rotationZero) as GameObject;
+		gameObjectTemp = Instantiate(MyFish_Item_71_72_Panel_Frefab, vectorZero, rotationZero);
 		MyFish_3Item = gameObjectTemp.GetComponent<MyFish_3Item>();
 
 		MyFish_Button_List.Add(this.MyFish_3Item.Btn_0);
@@ -162,7 +162,7 @@ public class MyFish_Menu : MonoBehaviour {
 		gameObjectTemp.transform.localRotation = rotationZero;
 		#endregion
 		#region Case 73
-		gameObjectTemp = Instantiate(MyFish_Item_73_Panel_Frefab, vectorZero, rotationZero) as GameObject;
+		gameObjectTemp = Instantiate(MyFish_Item_73_Panel_Frefab, vectorZero, rotationZero);
 		MyFish_3Item = gameObjectTemp.GetComponent<MyFish_3Item>();
 
 		MyFish_Button_List.Add(this.MyFish_3Item.Btn_0);
@@ -186,7 +186,7 @@ public class MyFish_Menu : MonoBehaviour {
 		gameObjectTemp.transform.localRotation = rotationZero;
 		#endregion
 		#region Case 74
-		gameObjectTemp = Instantiate(MyFish_Item_74_Panel_Frefab, vectorZero, rotationZero) as GameObject;
+		gameObjectTemp = Instantiate(MyFish_Item_74_Panel_Frefab, vectorZero, rotationZero);
 		MyFish_3Item = gameObjectTemp.GetComponent<MyFish_3Item>();
 
 		MyFish_Button_List.Add(this.MyFish_3Item.Btn_0);
@@ -211,7 +211,7 @@ public class MyFish_Menu : MonoBehaviour {
 
 		#endregion
 		#region Case 75
-		gameObjectTemp = Instantiate(MyFish_Item_75_Panel_Frefab, vectorZero, rotationZero) as GameObject;
+		gameObjectTemp = Instantiate(MyFish_Item_75_Panel_Frefab, vectorZero, rotationZero);
 		MyFish_3Item = gameObjectTemp.GetComponent<MyFish_3Item>();
 
 		MyFish_Button_List.Add(this.MyFish_3Item.Btn_0);
@@ -240,7 +240,7 @@ public class MyFish_Menu : MonoBehaviour {
 			MyFish_Wigs_DiffuseColor_List.Add(MyFish_SkinnedMeshRenderer_Wigs_List[i].material.GetColor ("_DiffuseColor") );
 		}
 
-		gameObjectTemp = Instantiate(Blank_Panel_Frefab, vectorZero, rotationZero) as GameObject;
+		gameObjectTemp = Instantiate(Blank_Panel_Frefab, vectorZero, rotationZero);
 		gameObjectTemp.transform.parent = MyFishContentPanel.transform;
 		gameObjectTemp.transform.localPosition = vectorZero;
 		gameObjectTemp.transform.localScale = vectorOne;

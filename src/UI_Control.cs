@@ -481,7 +481,7 @@ public class UI_Control : MonoBehaviour
         // at the bottom, so reading from y equal to the banner height skips the banner. Example: a
         // 1080×1920 screen with a 150-pixel banner gives a 1080×1770 texture.
         tex = new Texture2D(Screen.width, Screen.height - MainCamera.AdSmartBannerHeight_pixel, TextureFormat.RGB24, true);
-        tex.ReadPixels(new Rect(0, MainCamera.AdSmartBannerHeight_pixel, (float)Screen.width, (float)(Screen.height - MainCamera.AdSmartBannerHeight_pixel)), 0, 0, true);
+        tex.ReadPixels(new Rect(0, MainCamera.AdSmartBannerHeight_pixel, Screen.width, Screen.height - MainCamera.AdSmartBannerHeight_pixel), 0, 0, true);
         tex.Apply();
 
         byte[] imageByte = tex.EncodeToPNG();
