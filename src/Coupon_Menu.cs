@@ -25,25 +25,25 @@ public class Coupon_Menu : MonoBehaviour
         }
         StatusText.text = "적용중..";
         string url = "http://coupon.example/RaisingButterflies/SpendCoupon.php";
-        string couponNoteNo = CouponText.text.Trim();
+        string couponNumText = CouponText.text.Trim();
         int couponNumInt = 0;
-        if (couponNoteNo.Length != 8 || !int.TryParse(couponNoteNo, out couponNumInt))
+        if (couponNumText.Length != 8 || !int.TryParse(couponNumText, out couponNumInt))
         {
             StatusText.text = "잘못된 쿠폰 번호입니다.";
             return;
         }
         try
         {
-            HttpWebRequest wrquest = (HttpWebRequest)WebRequest.Create(url);
-            wrquest.Method = "POST";
-            wrquest.ContentType = "application/x-www-form-urlencoded";
+            HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
+            webRequest.Method = "POST";
+            webRequest.ContentType = "application/x-www-form-urlencoded";
             string send_data = "num=" + couponNumInt;
             byte[] bytes = Encoding.UTF8.GetBytes(send_data);
-            wrquest.ContentLength = bytes.Length;
-            Stream stream = wrquest.GetRequestStream();
+            webRequest.ContentLength = bytes.Length;
+            Stream stream = webRequest.GetRequestStream();
             stream.Write(bytes, 0, bytes.Length);
             stream.Close();
-            using HttpWebResponse response = (HttpWebResponse)wrquest.GetResponse();
+            using HttpWebResponse response = (HttpWebResponse)webRequest.GetResponse();
             using Stream data_stream = response.GetResponseStream();
             using StreamReader streamReader = new StreamReader(data_stream, Encoding.UTF8);
             string responseData = streamReader.ReadToEnd();

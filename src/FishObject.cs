@@ -73,8 +73,8 @@ public class FishObject : MonoBehaviour {
     private int fishlevel_temp;
     private int[] OneAutoCheckList_00 = new int[75];
     private int[] OneAutoCheckList_01 = new int[75];
-    private int int_00;
-    private int int_01;
+    private int fishIndex_00;
+    private int fishIndex_01;
     private float luckItemInsertLeftTime_up = 120f;
     private float luckItemInsertLeftTime_down = 60f;
     private float luckItemInsertLeftTime = 60f;
@@ -470,19 +470,19 @@ public class FishObject : MonoBehaviour {
 
         for(int a = 0; a < OneAutoCheckList_01.Length; a++) {
             if(OneAutoCheckList_01[a] != -1) {
-                int_00 = OneAutoCheckList_00[a];
-                int_01 = OneAutoCheckList_01[a];
+                fishIndex_00 = OneAutoCheckList_00[a];
+                fishIndex_01 = OneAutoCheckList_01[a];
                 Sound_Control.OneAutoCommand_Play();
-                if(LevelFishMove_List[int_00].BubbleObject != null) { LevelFishMove_List[int_00].BubbleObjectRemove(); }
-                LevelFishMove_List[int_00].BubbleObjectSet(CatchedRoundInstanceGet(),true);
-                if(LevelFishMove_List[int_01].BubbleObject != null) { LevelFishMove_List[int_01].BubbleObjectRemove(); }
-                LevelFishMove_List[int_01].BubbleObjectSet(CatchedRoundInstanceGet(),true);
-                LevelFishMove_List[int_00].matchFish = LevelFish_List[int_01];
-                LevelFishMove_List[int_00].matchFishFishMove = LevelFishMove_List[int_01];
-                LevelFishMove_List[int_00].matchFishMain = true;
-                LevelFishMove_List[int_01].matchFish = LevelFish_List[int_00];
-                LevelFishMove_List[int_01].matchFishFishMove = LevelFishMove_List[int_00];
-                LevelFishMove_List[int_01].matchFishMain = false;
+                if(LevelFishMove_List[fishIndex_00].BubbleObject != null) { LevelFishMove_List[fishIndex_00].BubbleObjectRemove(); }
+                LevelFishMove_List[fishIndex_00].BubbleObjectSet(CatchedRoundInstanceGet(),true);
+                if(LevelFishMove_List[fishIndex_01].BubbleObject != null) { LevelFishMove_List[fishIndex_01].BubbleObjectRemove(); }
+                LevelFishMove_List[fishIndex_01].BubbleObjectSet(CatchedRoundInstanceGet(),true);
+                LevelFishMove_List[fishIndex_00].matchFish = LevelFish_List[fishIndex_01];
+                LevelFishMove_List[fishIndex_00].matchFishFishMove = LevelFishMove_List[fishIndex_01];
+                LevelFishMove_List[fishIndex_00].matchFishMain = true;
+                LevelFishMove_List[fishIndex_01].matchFish = LevelFish_List[fishIndex_00];
+                LevelFishMove_List[fishIndex_01].matchFishFishMove = LevelFishMove_List[fishIndex_00];
+                LevelFishMove_List[fishIndex_01].matchFishMain = false;
 
                 Data.OneAuto_Count--;
                 if(Data.OneAuto_Count == 0) { OneAuto_Text.text = string.Empty; }

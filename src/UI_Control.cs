@@ -214,87 +214,87 @@ public class UI_Control : MonoBehaviour
     /// </summary>
     public bool MenuActiveCheckAndClose()
     {
-        bool b = false;
+        bool menuClosed = false;
 
         if (FullSizeScreen.activeSelf)
         {
-            b = true;
+            menuClosed = true;
             this.FullSizeScreen_Close();
         }
 
         if(this.MyFish_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.MyFish_Menu.SetActiveFalse();
         }
 
         if (this.FishShop_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.FishShop_Menu.SetActiveFalse();
         }
 
         if (this.Laboratory_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.Laboratory_Menu.ColseBtn_OnClick();
         }
 
         if (this.Purchase_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.Purchase_Menu.ColseBtn_OnClick();
         }
 		
 		if(this.Boast_Menu.ActiveStateGet())
 		{
-            b = true;
+            menuClosed = true;
             this.Boast_Menu.ColseBtn_OnClick();
         }
 		
 		if(this.Reward_Menu.ActiveStateGet())
 		{
-            b = true;
+            menuClosed = true;
             this.Reward_Menu.ColseBtn_OnClick();
         }
 
         if (this.Option_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.Option_Menu.Option_Menu_Close();
         }
 
         if (this.Coupon_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.Coupon_Menu.ColseBtn_OnClick();
         }
 
         if (this.Finish_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.Finish_Menu.Finish_Menu_Close();
         }
 
         if (this.Picture_Menu.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.Picture_Menu.Picture_Menu_Close();
         }
 
         if (this.DisplayTextPanel.ActiveStateGet())
         {
-            b = true;
+            menuClosed = true;
             this.DisplayTextPanel.DisplayTextPanel_Close();
         }
 
         if (this.MainMenuBtns.gameObject.activeSelf)
         {
-            b = true;
+            menuClosed = true;
             this.MainMenuDisppearBtn_Onclick();
         }
 
-        return b;
+        return menuClosed;
     }
 
     /// <summary>
@@ -437,13 +437,13 @@ public class UI_Control : MonoBehaviour
 
         // FileProvider turns the file path into a content URI that other apps can read. The
         // authority must match a provider declared in the app manifest, or getUriForFile throws.
-        AndroidJavaClass androidClass = new AndroidJavaClass("android.support.v4.content.FileProvider");
+        AndroidJavaClass fileProviderClass = new AndroidJavaClass("android.support.v4.content.FileProvider");
         AndroidJavaObject androidFile = new AndroidJavaObject("java.io.File", new object[1] { Data.screenShotFile });
         AndroidJavaObject authority = new AndroidJavaObject("java.lang.String", new object[1] { "calraren.raising.butterflies.fileprovider" });
-        AndroidJavaObject uri = androidClass.CallStatic<AndroidJavaObject>("getUriForFile", new object[3] { currentActivity, authority, androidFile });
-        bool cc = androidFile.Call<bool>("exists"); //파일 존재 여부 체크
+        AndroidJavaObject uri = fileProviderClass.CallStatic<AndroidJavaObject>("getUriForFile", new object[3] { currentActivity, authority, androidFile });
+        bool fileExists = androidFile.Call<bool>("exists"); //파일 존재 여부 체크
 
-        if (cc)
+        if (fileExists)
         {
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uri);
         }
